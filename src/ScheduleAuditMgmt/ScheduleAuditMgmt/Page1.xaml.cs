@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+using Infragistics.Windows.DataPresenter;
+using Infragistics.Windows.Editors;
+using Infragistics.Windows.Input;
+
+namespace ScheduleAuditMgmt
+{
+    /// <summary>
+    /// Interaction logic for Page1.xaml
+    /// </summary>
+    public partial class Page1 : Page
+    {
+        AllScheduledAuditViewModel _vm;
+
+        public Page1()
+        {
+            InitializeComponent();
+            _vm = new AllScheduledAuditViewModel();
+            DataContext = _vm;
+            Loaded += Page1_Loaded;
+        }
+
+        private void Page1_Loaded(object sender, RoutedEventArgs e)
+        {
+            ComboBoxItemsProvider ItemsProvider = new ComboBoxItemsProvider();
+            ItemsProvider.Items.Add( _vm.Audits[0].EmailIds[0]);
+            ItemsProvider.Items.Add(_vm.Audits[0].EmailIds[1]);
+            ItemsProvider.DisplayMemberPath = "Id";
+
+            FieldSettings fs = this.XamDgScheduledAudit.FieldLayouts[0].Fields["Email"].Settings;
+            fs.EditorType = typeof(XamComboEditor);
+
+            //EditorStyleSettings
+            Style style = new Style(typeof(XamComboEditor));
+            style.Setters.Add(new Setter(ValueEditor.ValueTypeProperty, typeof(Email)));
+            style.Setters.Add(new Setter(XamComboEditor.ItemsProviderProperty, ItemsProvider));
+
+            style.Seal();
+            fs.EditorStyle = style;
+        }    
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+
+namespace ScheduleAuditMgmt
+{
+    public class AllScheduledAuditViewModel : INotifyPropertyChanged
+    {
+        private List<ScheduleAuditInfoViewModel> _audits;
+        private ICollectionView _availableAuditsView;
+        private string _selectedAudit;
+
+        public AllScheduledAuditViewModel()
+        {
+            AuditTypes = new ObservableCollection<string>() { "Equipment", "Application", "Inventory" };
+            _availableAuditsView = System.Windows.Data.CollectionViewSource.GetDefaultView(this.AuditTypes);
+            _availableAuditsView.CurrentChanged += new EventHandler(OnAuditTypeChanged);
+        }
+
+        public List<ScheduleAuditInfoViewModel> Audits
+        {
+            get { return _audits; }
+            set
+            {
+                _audits = value;
+                OnPropertyChanged("Audits");
+            }
+        }
+
+        public ObservableCollection<string> AuditTypes { get; private set; }
+
+        public ICollectionView AvailableAuditsView
+        {
+            get { return _availableAuditsView; }
+        }
+
+        private void OnAuditTypeChanged(object sender, EventArgs e)
+        {
+            _selectedAudit = _availableAuditsView.CurrentItem as string;
+            List<ScheduleAuditInfoViewModel> audits = ScheduledAuditInfo.GetScheduledAuditInfo(_selectedAudit).
+                                                        Select(audit => new ScheduleAuditInfoViewModel(audit)).ToList();
+            Audits = audits;
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged(string prop)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(prop));
+        }
+    }
+}
