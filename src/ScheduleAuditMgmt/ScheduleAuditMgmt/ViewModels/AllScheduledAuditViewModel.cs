@@ -17,6 +17,7 @@ namespace ScheduleAuditMgmt
             AuditTypes = new ObservableCollection<string>() { "Equipment", "Application", "Inventory" };
             _availableAuditsView = System.Windows.Data.CollectionViewSource.GetDefaultView(this.AuditTypes);
             _availableAuditsView.CurrentChanged += new EventHandler(OnAuditTypeChanged);
+            OnAuditTypeChanged(this, EventArgs.Empty);
         }
 
         public List<ScheduleAuditInfoViewModel> Audits

@@ -14,7 +14,7 @@ namespace ScheduleAuditMgmt
         {
             ScheduledAuditInfo[] result = null;
 
-            var document = XElement.Load(@"C:\BELRITIA\ScheduleAuditMgmt\ScheduleAuditMgmt\ScheduleInfo.xml");
+            var document = XElement.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleInfo.xml"));
 
             var auditInfos = from scheduleAuditInfo in document.Elements("ORA_TABLE")
                               where scheduleAuditInfo.Element("AUDITTYPE").Value == filter
