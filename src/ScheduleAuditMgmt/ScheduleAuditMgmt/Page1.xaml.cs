@@ -19,6 +19,7 @@ namespace ScheduleAuditMgmt
             _vm = new AllScheduledAuditViewModel();
             DataContext = _vm;
             Loaded += Page1_Loaded;
+            btnUpdateAudit.Click += btnUpdateAudit_Click;
         }
 
         private void Page1_Loaded(object sender, RoutedEventArgs e)
@@ -38,6 +39,11 @@ namespace ScheduleAuditMgmt
 
             style.Seal();
             fs.EditorStyle = style;
+        }
+
+        private void btnUpdateAudit_Click(object sender, RoutedEventArgs e)
+        {
+            _vm.UpdateAudits();
         }    
     }
 }

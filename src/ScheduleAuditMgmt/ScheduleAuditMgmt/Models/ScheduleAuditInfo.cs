@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -7,6 +8,8 @@ namespace ScheduleAuditMgmt
 {
     public class ScheduledAuditInfo
     {
+        private static readonly string DataFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleInfo.xml");
+
         public ScheduledAuditInfo()
         { }
 
@@ -14,7 +17,7 @@ namespace ScheduleAuditMgmt
         {
             ScheduledAuditInfo[] result = null;
 
-            var document = XElement.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleInfo.xml"));
+            var document = XElement.Load(DataFile);
 
             var auditInfos = from scheduleAuditInfo in document.Elements("ORA_TABLE")
                               where scheduleAuditInfo.Element("AUDITTYPE").Value == filter
@@ -101,6 +104,18 @@ namespace ScheduleAuditMgmt
                 }
             }
             return result;
+        }
+
+        public void Update()
+        {
+            var document = XElement.Load(DataFile);
+            var audit = document.Elements("ORA_TABLE").First(scheduleAuditInfo => (int)scheduleAuditInfo.Element("AUDITID") == AuditId);
+            audit.SetElementValue("EMAIL", string.Join(";", EmailIds.Select(email => email.Id)));
+            audit.SetElementValue("AUDITSCHEDULEDDATETIME", AuditScheduledDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " " + AuditScheduledTime);
+            audit.SetElementValue("OFFSETINHOURS", OffsetInHours);
+            audit.SetElementValue("NUMBEROFAUDITOCCURRENCES", NumOccurences);
+            audit.SetElementValue("ISSCHEDULEDAUDIT", IsScheduledAudit);
+            document.Save(DataFile);
         }
 
         private static void SetEmailIds(string fieldVal, out ObservableCollection<Email> emailIds)

@@ -44,6 +44,13 @@ namespace ScheduleAuditMgmt
                                                         Select(audit => new ScheduleAuditInfoViewModel(audit)).ToList();
             Audits = audits;
         }
+
+        public void UpdateAudits()
+        {
+            foreach (ScheduleAuditInfoViewModel audit in Audits)
+                audit.Update();
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string prop)

@@ -78,6 +78,11 @@ namespace ScheduleAuditMgmt
             set { _scheduledAuditInfo.IsScheduledAudit = value; }
         }
 
+        public void Update()
+        {
+            _scheduledAuditInfo.Update();
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
         private void OnPropertyChanged(string prop)
         {
