@@ -72,9 +72,9 @@ namespace Infragistics.Windows.Editors
         public static readonly DependencyProperty ItemsProviderProperty = DependencyProperty.Register("ItemsProvider", typeof(ComboBoxItemsProvider), typeof(XamComboEditor));
     }
 
-    public class ComboBoxItemsProvider
+    public class ComboBoxItemsProvider : DependencyObject
     {
-        public Collection<object> Items { get; } = new Collection<object>();
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(ComboBoxItemsProvider));
 
         public string DisplayMemberPath { get; set; }
     }

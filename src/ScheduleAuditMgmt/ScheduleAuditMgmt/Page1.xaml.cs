@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Editors;
 using Infragistics.Windows.Input;
@@ -25,8 +26,7 @@ namespace ScheduleAuditMgmt
         private void Page1_Loaded(object sender, RoutedEventArgs e)
         {
             ComboBoxItemsProvider ItemsProvider = new ComboBoxItemsProvider();
-            ItemsProvider.Items.Add( _vm.Audits[0].EmailIds[0]);
-            ItemsProvider.Items.Add(_vm.Audits[0].EmailIds[1]);
+            BindingOperations.SetBinding(ItemsProvider, ComboBoxItemsProvider.ItemsSourceProperty, new Binding("Audits[0].EmailIds") { Source = _vm });
             ItemsProvider.DisplayMemberPath = "Id";
 
             FieldSettings fs = this.XamDgScheduledAudit.FieldLayouts[0].Fields["Email"].Settings;
