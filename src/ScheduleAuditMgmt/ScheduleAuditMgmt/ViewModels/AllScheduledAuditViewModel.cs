@@ -10,7 +10,7 @@ namespace ScheduleAuditMgmt
     {
         private List<ScheduleAuditInfoViewModel> _audits;
         private ICollectionView _availableAuditsView;
-        private string _selectedAudit;
+        private string _selectedAuditType;
 
         public AllScheduledAuditViewModel()
         {
@@ -39,8 +39,8 @@ namespace ScheduleAuditMgmt
 
         private void OnAuditTypeChanged(object sender, EventArgs e)
         {
-            _selectedAudit = _availableAuditsView.CurrentItem as string;
-            List<ScheduleAuditInfoViewModel> audits = ScheduledAuditInfo.GetScheduledAuditInfo(_selectedAudit).
+            _selectedAuditType = _availableAuditsView.CurrentItem as string;
+            List<ScheduleAuditInfoViewModel> audits = ScheduledAuditInfo.GetScheduledAuditInfo(_selectedAuditType).
                                                         Select(audit => new ScheduleAuditInfoViewModel(audit)).ToList();
             Audits = audits;
         }
