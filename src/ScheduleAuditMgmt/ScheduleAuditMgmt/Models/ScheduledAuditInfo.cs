@@ -37,8 +37,7 @@ namespace ScheduleAuditMgmt
                     {
                         case "AUDITID":
                             {
-                                int auditId = int.Parse(fieldVal);
-                                result[auditsIdx].AuditId = auditId;
+                                result[auditsIdx].AuditId = int.Parse(fieldVal);
                             }
                             break;
                         case "AUDITTYPE":
@@ -90,14 +89,12 @@ namespace ScheduleAuditMgmt
                            break;
                         case "NUMBEROFAUDITOCCURRENCES":
                            {
-                               int occurences = int.Parse(fieldVal);
-                               result[auditsIdx].NumOccurences =  occurences;
+                               result[auditsIdx].NumOccurences = int.Parse(fieldVal);
                            }
                            break;
                         case "ISSCHEDULEDAUDIT":
                            {
-                              char isScheduledAudit = fieldVal[0];
-                              result[auditsIdx].IsScheduledAudit = isScheduledAudit;
+                              result[auditsIdx].IsScheduledAudit = fieldVal[0];
                            }
                            break;
                     }

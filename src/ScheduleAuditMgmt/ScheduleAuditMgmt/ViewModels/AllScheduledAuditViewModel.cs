@@ -40,9 +40,8 @@ namespace ScheduleAuditMgmt
         private void OnAuditTypeChanged(object sender, EventArgs e)
         {
             _selectedAuditType = _availableAuditsView.CurrentItem as string;
-            List<ScheduleAuditInfoViewModel> audits = ScheduledAuditInfo.GetScheduledAuditInfo(_selectedAuditType).
-                                                        Select(audit => new ScheduleAuditInfoViewModel(audit)).ToList();
-            Audits = audits;
+            Audits = ScheduledAuditInfo.GetScheduledAuditInfo(_selectedAuditType).
+                     Select(audit => new ScheduleAuditInfoViewModel(audit)).ToList();
         }
 
         public void UpdateAudits()
